@@ -1,0 +1,8 @@
+public class Loading : UnityEngine.MonoBehaviour {
+	/// <summary>
+	/// Starts loading the level named by the static field each time this object becomes active.
+	/// </summary>
+	private void OnEnable() {
+		UnityEngine.Application.LoadLevelAsync(LevelSelection_Script.loadedLevelName);
+	}
+}
