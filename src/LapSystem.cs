@@ -27,7 +27,7 @@ public class LapSystem : MonoBehaviour
         {
             Lnum += 1;
         }
-        if (LevelSelection_Script.modeSelection.Equals("FreeStyle"))
+        if (LevelSelection_Script.modeSelection.Equals("FreeStyle") || LevelSelection_Script.modeSelection.Equals("ChampionShip"))
         {
             if (GuiController.rand == Lnum)
             {
