@@ -48,7 +48,6 @@ namespace UnityEngine
 		{
 			T component = new T();
 			component.gameObject = this;
-			component.name = name;
 			if (component is Transform t)
 			{
 				components.Remove(transform);
