@@ -53,18 +53,19 @@ public static class Program
 			Step();
 			return said + Screen();
 		case "wait":
-			if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
-			{
-				return "wait takes seconds, as in: wait 2.5\n";
-			}
-			Runtime.Run(seconds);
-			return Screen();
 		case "hold":
 			if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
 			{
-				return "hold takes seconds, as in: hold 3\n";
+				return words[0] + " takes seconds, as in: " + words[0] + " 2.5\n";
 			}
-			Hold(seconds);
+			if (words[0] == "hold")
+			{
+				Hold(seconds);
+			}
+			else
+			{
+				Runtime.Run(seconds);
+			}
 			return Screen();
 		case "key":
 			if (!Enum.TryParse(arg, out KeyCode key) || key == KeyCode.None)
