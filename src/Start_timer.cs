@@ -52,8 +52,8 @@ public class Start_timer : MonoBehaviour
     {
 		//I needed to do the changes here instead of the Start() function
 		//because the screen isn't changed until the games starts to render
-		scale.x = Screen.width;
-		scale.y = Screen.height;
+		scale.x = Screen.width/originalWidth;
+		scale.y = Screen.height/originalHeight;
 		scale.z = 1;
 		var svMat = GUI.matrix; // save current matrix
 		// substitute matrix - only scale is altered from standard

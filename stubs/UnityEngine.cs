@@ -421,9 +421,15 @@ namespace UnityEngine
 	{
 		public static Matrix4x4 matrix;
 
+		/// <summary>Shown only where matrix puts the label's corner inside the screen.</summary>
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
-			Runtime.Labels.Add(text);
+			float x = matrix.position.x + position.x * matrix.scale.x;
+			float y = matrix.position.y + position.y * matrix.scale.y;
+			if (x >= 0f && x < Screen.width && y >= 0f && y < Screen.height)
+			{
+				Runtime.Labels.Add(text);
+			}
 		}
 	}
 
