@@ -28,7 +28,7 @@ public class TouchButtonlogic : MonoBehaviour {
 					speed=0f;
 				}
 				// Example: timeGame 1.5 gives speed 8. Above 3, speed keeps its last value.
-				if(timeGame<=0.7f)
+				else if(timeGame<=0.7f)
 				{
 					speed=4f;
 				}
@@ -55,7 +55,7 @@ public class TouchButtonlogic : MonoBehaviour {
 				{
 					speed=0f;
 				}
-				if(timeGame<=0.7f)
+				else if(timeGame<=0.7f)
 				{
 					speed=4f;
 				}

@@ -35,6 +35,8 @@ public class RaceTests : Play
 		Assert.False(GameObject.Find("Start_Gate"));
 		Assert.False(Shown("StartGateImg"));
 		Assert.Contains("LapCounter: \"1/2\"", Do("hold 3"));
+		Do("wait 3");
+		Assert.Equal(0f, TouchButtonlogic.speed);
 	}
 
 	[Fact]
