@@ -320,7 +320,7 @@ public class GuiController : MonoBehaviour
             {
                 txt_playerPosition.text = LapSystem.PlayerPosition + "st";
             }
-            if (LapSystem.PlayerPosition == 2)
+            else if (LapSystem.PlayerPosition == 2)
             {
                 go_txt_playerPosition.text = LapSystem.PlayerPosition + "nd";
             }

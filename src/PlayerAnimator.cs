@@ -92,10 +92,10 @@ public class PlayerAnimator : MonoBehaviour
 				// Only x changes. y and z are written back as fixed values.
 				StaminaStrip.transform.localScale=new Vector3(temp,0.685357f,1f);
 			}
-			// While held, timeGame rises at twice real time up to about 5. speedAdded steps from
-			// 0.02 to 0.04 over its first 1.0. Example: held 0.25 s gives timeGame 0.5 and
+			// While held with stamina left, timeGame rises at twice real time up to about 5. speedAdded
+			// steps from 0.02 to 0.04 over its first 1.0. Example: held 0.25 s gives timeGame 0.5 and
 			// speedAdded 0.03.
-			if(timeGame<=5f)
+			if(timeGame<=5f && StaminaStrip.transform.localScale.x>0f)
 			{	
 				timeGame+=Time.smoothDeltaTime*2f;
 				if(timeGame<=0.1f)
