@@ -44,7 +44,7 @@ public class GuiController : MonoBehaviour
     public Text go_txt_playerPosition;
     private string currentWord = string.Empty;
 
-    public static int rand;
+    public static int totalLaps;
 
     public GameObject[] flags;
     void OnSounds()
@@ -175,15 +175,15 @@ public class GuiController : MonoBehaviour
         isMissionCompleteApear = false;
         PlayerPrefs.SetInt("missionComplete", 0);
 
-        // rand is the lap total: LapSystem shows "Lnum/rand" and decides the race at lap rand.
+        // LapSystem shows "Lnum/totalLaps" and decides the race at the last lap.
         // Both modes use 2, and any other mode keeps the previous value.
         if (LevelSelection_Script.modeSelection.Equals("FreeStyle"))
         {
-            rand = 2;
+            totalLaps = 2;
         }
         if (LevelSelection_Script.modeSelection.Equals("ChampionShip"))
         {
-            rand = 2;
+            totalLaps = 2;
         }
     }
 
@@ -218,7 +218,7 @@ public class GuiController : MonoBehaviour
     /// The per-frame animator scripts are switched off first so they cannot overwrite the "Final"
     /// state set here.
     /// </summary>
-    void Ruk()
+    void StopSwimmers()
     {
         GameObject.FindWithTag("Player").GetComponent<PlayerAnimator>().enabled = false;
         anim.SetBool("Final", true);
@@ -246,7 +246,7 @@ public class GuiController : MonoBehaviour
     /// </summary>
     void MissionCompleteDialogueApear()
     {
-        Invoke("Ruk", 0f);
+        Invoke("StopSwimmers", 0f);
         Invoke("MissionCompleteShow", 2f);
         if (LevelSelection_Script.modeSelection.Equals("ChampionShip"))
         {
@@ -306,8 +306,7 @@ public class GuiController : MonoBehaviour
     void Update()
     {
         // The time bonus is the truncated timer times ten, e.g. 4.7 becomes 4 and shows "40".
-        int _fix = (int)BombDisposeTimer.activationTime;
-        timeBonusText.text = (_fix * 10).ToString();
+        timeBonusText.text = ((int)BombDisposeTimer.activationTime * 10).ToString();
         totalScoreText.text = PlayerPrefs.GetInt("Reward").ToString();
         gameOverReasonText.text = strGameOverReason;
         GameWinLose();

@@ -16,12 +16,12 @@ public class Knockout_Cycle : MonoBehaviour
     public GameObject Chart;
     public GameObject Dobermann;
     public GameObject Dobermann1;
-    GameObject Dogplayer;
+    GameObject player;
     void Start()
     {
         Knockout = false;
         Counter = 0;
-        Dogplayer = GameObject.FindGameObjectWithTag("Player");
+        player = GameObject.FindGameObjectWithTag("Player");
     }
 
     void Update()

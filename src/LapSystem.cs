@@ -16,7 +16,7 @@ public class LapSystem : MonoBehaviour
         Lnum =0;
 		PlayerPosition = 0;
         Knockout_Cycle.Counter = 0;
-        Lapcounter.text = GuiController.rand + "";
+        Lapcounter.text = GuiController.totalLaps + "";
     }
 
 
@@ -29,11 +29,11 @@ public class LapSystem : MonoBehaviour
         }
         if (LevelSelection_Script.modeSelection.Equals("FreeStyle") || LevelSelection_Script.modeSelection.Equals("ChampionShip"))
         {
-            if (GuiController.rand == Lnum)
+            if (GuiController.totalLaps == Lnum)
             {
                 if (col.gameObject.tag.Equals("Player"))
                 {
-                    // Six entries are counted per lap. With rand 2, the player wins only if
+                    // Six entries are counted per lap. With totalLaps 2, the player wins only if
                     // Counter is 7, which means first on lap 2.
                     if (Knockout_Cycle.Counter == (5 * (Lnum - 1)) + Lnum)
                     {
@@ -72,11 +72,11 @@ public class LapSystem : MonoBehaviour
             this.transform.GetComponent<Collider>().enabled = false;
         }
 
-        Lapcounter.text = Lnum + "/" + GuiController.rand + "";
+        Lapcounter.text = Lnum + "/" + GuiController.totalLaps;
 
-        // Forces a loss once Counter reaches rand*5, e.g. 10 entries for 2 laps, unless the race
-        // is already won.
-        if (Knockout_Cycle.Counter >= (GuiController.rand*5))
+        // Forces a loss once Counter reaches totalLaps*5, e.g. 10 entries for 2 laps, unless the
+        // race is already won.
+        if (Knockout_Cycle.Counter >= (GuiController.totalLaps*5))
         {
             if (!GuiController.missionComplete)
             {
@@ -84,6 +84,6 @@ public class LapSystem : MonoBehaviour
             }
         }
 
-        Debug.Log("Label Pos : "+Knockout_Cycle.Counter+"Lap :"+GuiController.rand);
+        Debug.Log("Label Pos : "+Knockout_Cycle.Counter+"Lap :"+GuiController.totalLaps);
     }
 }

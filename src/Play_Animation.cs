@@ -9,9 +9,9 @@ public class Play_Animation : MonoBehaviour {
 	void Start () {
 		anim=transform.GetComponent<Animator>();
 		// The animation switch happens 3.3695 seconds after Start, not on the first frame.
-		Invoke("onn",3.3695f);
+		Invoke("PlayStroke",3.3695f);
 	}
-	void onn(){
+	void PlayStroke(){
 		Debug.Log("Style"+PlayerPrefs.GetInt("style"));
 			// Styles 1 to 5 pick a stroke; an unset key reads as 0 and falls to the default
 			// branch.

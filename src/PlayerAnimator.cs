@@ -16,7 +16,7 @@ public class PlayerAnimator : MonoBehaviour
 	public float speed = 1f;
 	public float speedAdded=1f;
 	public GameObject StaminaStrip;
-	private float temp = 2f;
+	private float stamina = 2f;
 	public float passedTime;
 	public float rotationOffset;
 	public bool isCollide;
@@ -27,7 +27,7 @@ public class PlayerAnimator : MonoBehaviour
 	public bool SpeedBool;
 	private int rand;
 	public float counter;
-	private bool str=false;
+	private bool heldOnce=false;
 	void Start()
 	{
 
@@ -65,7 +65,7 @@ public class PlayerAnimator : MonoBehaviour
 		float wrappedT = SplineUtils.WrapValue(passedTime, 0f, 1f, wrapMode);
 		if(Input.GetMouseButton(0))
 		{
-			str=true;
+			heldOnce=true;
 			SpeedBool = true;
 			// passedTime is the spline parameter wrapped over 0 to 1. At a combined speed of 0.05,
 			// covering that range takes 20 s.
@@ -78,19 +78,19 @@ public class PlayerAnimator : MonoBehaviour
 		}
 		if(SpeedBool)
 		{
-			if(str){
-				// Stamina is the strip's x scale, mirrored in temp. It drains 0.0001 per second
-				// while held, and the boost is dropped once it reaches 0.
+			if(heldOnce){
+				// Stamina is the strip's x scale, mirrored in this field. It drains 0.0001 per
+				// second while held, and the boost is dropped once it reaches 0.
 				if(StaminaStrip.transform.localScale.x>0f)
 				{
-					temp-=0.0001f*Time.deltaTime;
+					stamina-=0.0001f*Time.deltaTime;
 				}
 				else if(StaminaStrip.transform.localScale.x<=0f)
 				{
 					speedAdded=0.0f;
 				}
 				// Only x changes. y and z are written back as fixed values.
-				StaminaStrip.transform.localScale=new Vector3(temp,0.685357f,1f);
+				StaminaStrip.transform.localScale=new Vector3(stamina,0.685357f,1f);
 			}
 			// While held with stamina left, timeGame rises at twice real time up to about 5. speedAdded
 			// steps from 0.02 to 0.04 over its first 1.0. Example: held 0.25 s gives timeGame 0.5 and
@@ -122,14 +122,14 @@ public class PlayerAnimator : MonoBehaviour
 		}
 		else if(!SpeedBool)
 		{
-			if(str){
+			if(heldOnce){
 				// Refill happens only while the strip is narrower than 0.1803, so stamina tops out
 				// near that width.
 				if(StaminaStrip.transform.localScale.x<0.1803)
 				{
 					
-					temp+=0.0001f*Time.deltaTime;
-					StaminaStrip.transform.localScale=new Vector3(temp,0.685357f,1f);
+					stamina+=0.0001f*Time.deltaTime;
+					StaminaStrip.transform.localScale=new Vector3(stamina,0.685357f,1f);
 				}
 			}
 			// After release, timeGame falls at the same rate and the same ladder resets

@@ -80,11 +80,11 @@ public class PlayerSelection_Script : MonoBehaviour {
 		}
 		
 		
-		// After 0.3 s, Called hides "failvideo" and "congo" by scaling them to zero.
+		// After 0.3 s, HideFailVideoAndCongo hides "failvideo" and "congo" by scaling them to zero.
 		// GameObject.Find sees only active objects, and a null result throws here.
-		Invoke("Called",0.3f);
+		Invoke("HideFailVideoAndCongo",0.3f);
 	}
-	void Called()
+	void HideFailVideoAndCongo()
 	{
 		GameObject.Find("failvideo").GetComponent<RectTransform>().localScale=new Vector2(0f,0f);
 		GameObject.Find("congo").GetComponent<RectTransform>().localScale=new Vector2(0f,0f);
@@ -405,17 +405,17 @@ public class PlayerSelection_Script : MonoBehaviour {
 		}
 		
 	}
-	void f()
+	void HideCoins()
 	{
 		coins.SetActive(false);
 	}
 	/// <summary>
-	/// Shows the coins for 1 s, then f hides them.
+	/// Shows the coins for 1 s, then HideCoins hides them.
 	/// </summary>
 	void CoinSpawner()
 	{
 		coins.SetActive(true);
-		Invoke("f",1f);
+		Invoke("HideCoins",1f);
 	}
 	
 }

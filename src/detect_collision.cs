@@ -8,7 +8,7 @@ public class detect_collision: MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider col)
 	{
-		if((col.transform).tag == "Player")
+		if(col.transform.tag == "Player")
 		{
 			if(!GuiController.missionComplete && !GuiController.gameOver){
 				LapSystem.Lnum++;		
