@@ -1,19 +1,21 @@
+using UnityEngine;
+
 /// <summary>
 /// Hides Img once the player enters the trigger and destroys the object named Start_Gate.
 /// </summary>
-public class DoorEnter : UnityEngine.MonoBehaviour {
-	public UnityEngine.GameObject Cycle;
+public class DoorEnter : MonoBehaviour {
+	public GameObject Cycle;
 
-	public UnityEngine.GameObject Img;
+	public GameObject Img;
 
 	private void Start() {
-		Img.SetActive(value: true);
+		Img.SetActive(true);
 	}
 
-	private void OnTriggerEnter(UnityEngine.Collider col) {
+	private void OnTriggerEnter(Collider col) {
 		if (col.transform.tag == "Player") {
-			UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Start_Gate"));
-			Img.SetActive(value: false);
+			Object.Destroy(GameObject.Find("Start_Gate"));
+			Img.SetActive(false);
 		}
 	}
 }

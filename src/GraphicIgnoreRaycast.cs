@@ -1,8 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// Always rejects raycasts, so this graphic never blocks clicks meant for UI underneath it.
 /// </summary>
-public class GraphicIgnoreRaycast : UnityEngine.MonoBehaviour, UnityEngine.ICanvasRaycastFilter {
-	public bool IsRaycastLocationValid(UnityEngine.Vector2 screenPoint, UnityEngine.Camera eventCamera) {
+public class GraphicIgnoreRaycast : MonoBehaviour, ICanvasRaycastFilter {
+	public bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera) {
 		return false;
 	}
 }

@@ -1,8 +1,10 @@
-public class Loading : UnityEngine.MonoBehaviour {
+using UnityEngine;
+
+public class Loading : MonoBehaviour {
 	/// <summary>
 	/// Starts loading the level named by the static field each time this object becomes active.
 	/// </summary>
 	private void OnEnable() {
-		UnityEngine.Application.LoadLevelAsync(LevelSelection_Script.loadedLevelName);
+		Application.LoadLevelAsync(LevelSelection_Script.loadedLevelName);
 	}
 }

@@ -1,4 +1,6 @@
-public class MissionComplete : UnityEngine.MonoBehaviour {
+using UnityEngine;
+
+public class MissionComplete : MonoBehaviour {
 	public static int missionCompleteBonus;
 
 	/// <summary>
@@ -7,50 +9,50 @@ public class MissionComplete : UnityEngine.MonoBehaviour {
 	private void OnEnable() {
 		missionCompleteBonus = 0;
 		// Whole seconds left on the timer are worth 10 coins each.
-		int num = (int)BombDisposeTimer.activationTime;
+		int secondsLeft = (int)BombDisposeTimer.activationTime;
 		// Levels 0 to 8 pay 200 plus 200 per level, so level 3 with 12.7 seconds left adds 800 +
 		// 120 = 920 coins. A SelectLevel outside 0 to 8 pays nothing.
-		if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 0) {
+		if (PlayerPrefs.GetInt("SelectLevel") == 0) {
 			missionCompleteBonus = 200;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + num * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 1) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 1) {
 			missionCompleteBonus = 400;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + num * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 2) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 2) {
 			missionCompleteBonus = 600;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + num * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 3) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 3) {
 			missionCompleteBonus = 800;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + num * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 4) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 4) {
 			missionCompleteBonus = 1000;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + num * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 5) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 5) {
 			missionCompleteBonus = 1200;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + num * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 6) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 6) {
 			missionCompleteBonus = 1400;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + (int)BombDisposeTimer.activationTime * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 7) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 7) {
 			missionCompleteBonus = 1600;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + (int)BombDisposeTimer.activationTime * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
-		else if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") == 8) {
+		else if (PlayerPrefs.GetInt("SelectLevel") == 8) {
 			missionCompleteBonus = 1800;
-			UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + (int)BombDisposeTimer.activationTime * 10);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus + secondsLeft * 10);
 		}
 		// SelectLevel stops at 8. Since it is incremented first, the Level key written is the old
 		// value plus 2, so finishing level 0 sets SelectLevel to 1 and writes Level2.
-		if (UnityEngine.PlayerPrefs.GetInt("SelectLevel") < 8) {
-			UnityEngine.PlayerPrefs.SetInt("SelectLevel", UnityEngine.PlayerPrefs.GetInt("SelectLevel") + 1);
-			UnityEngine.PlayerPrefs.SetInt("Level" + (UnityEngine.PlayerPrefs.GetInt("SelectLevel") + 1), 1);
+		if (PlayerPrefs.GetInt("SelectLevel") < 8) {
+			PlayerPrefs.SetInt("SelectLevel", PlayerPrefs.GetInt("SelectLevel") + 1);
+			PlayerPrefs.SetInt("Level" + (PlayerPrefs.GetInt("SelectLevel") + 1), 1);
 		}
 	}
 }

@@ -1,10 +1,12 @@
-public class PanelFadeOut : UnityEngine.MonoBehaviour {
-	public UnityEngine.GameObject fade;
+using UnityEngine;
+
+public class PanelFadeOut : MonoBehaviour {
+	public GameObject fade;
 
 	/// <summary>
 	/// Turns on the fade object when the scene starts.
 	/// </summary>
 	private void Start() {
-		fade.SetActive(value: true);
+		fade.SetActive(true);
 	}
 }
