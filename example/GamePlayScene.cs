@@ -91,7 +91,7 @@ public static class GamePlayScene
 		player.AddComponent<Play_Animation>();
 		PlayerCycleActive characters = player.AddComponent<PlayerCycleActive>();
 		characters.PlayerCycle = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < characters.PlayerCycle.Length; i++)
 		{
 			characters.PlayerCycle[i] = Build.Obj("Character" + i, player);
 		}

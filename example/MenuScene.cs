@@ -62,7 +62,7 @@ public static class MenuScene
 		players.BIKEPriceDisplayText = Build.Text("Price", selection, "Price :   Free ");
 		players.totalScore = Build.Text("TotalScore", selection, "0");
 		players.Stamina_properties = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < players.Stamina_properties.Length; i++)
 		{
 			players.Stamina_properties[i] = Build.Ui("Stamina" + i, selection, i == 0);
 		}
