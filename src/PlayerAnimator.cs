@@ -79,8 +79,8 @@ public class PlayerAnimator : MonoBehaviour
 		if(SpeedBool)
 		{
 			if(heldOnce){
-				// Stamina is the strip's x scale, mirrored in this field. It drains 0.0001 per
-				// second while held, and the boost is dropped once it reaches 0.
+				// The stamina field mirrors the strip's x scale. It drains 0.0001 per second
+				// while held, and the boost is dropped once it reaches 0.
 				if(StaminaStrip.transform.localScale.x>0f)
 				{
 					stamina-=0.0001f*Time.deltaTime;
